@@ -140,13 +140,13 @@ public class walk2 : MonoBehaviour
 
 
 
-            // This overwrites the previous vertical speed; the falling code below still sees
-            // nothing from the last frame.
-            moveDirection = direzione * speed;
+            // The vertical speed carries over from the last frame while in the air.
+            moveDirection = new Vector3(direzione.x * speed, moveDirection.y, direzione.z * speed);
 
             if (m_CharacterController.isGrounded)
             {
                 anim.SetBool("jump", false);
+                moveDirection.y = 0;
                 if (Input.GetButtonDown("Jump"))
                 {
                     moveDirection.y = jumpDist;
@@ -156,8 +156,6 @@ public class walk2 : MonoBehaviour
             {
                 anim.SetBool("jump", true);
             }
-            // Gravity is applied only for this frame, so the jump velocity set above is reduced
-            // once and then lost on the next frame.
             moveDirection.y -= gravity * Time.deltaTime;
 
 

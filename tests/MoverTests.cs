@@ -77,4 +77,26 @@ public class MoverTests
         scene.Frame("");
         Assert.False(scene.player.GetComponent<Animator>().GetBool("golpe"));
     }
+
+    [Fact]
+    public void Walk2JumpRisesOverSeveralFramesAndLands()
+    {
+        Scene scene = new Scene("walk2", "jumpDist=8");
+        scene.Frame("");
+        scene.Frame("Jump");
+        float top = 0;
+        for (int i = 0; i < 20; i++)
+        {
+            scene.Frame("");
+            top = System.Math.Max(top, scene.player.transform.position.y);
+        }
+        Assert.InRange(top, 1.4f, 1.7f);
+        Assert.True(scene.player.GetComponent<Animator>().GetBool("jump"));
+        for (int i = 0; i < 40; i++)
+        {
+            scene.Frame("");
+        }
+        AssertAt(scene, 0, 0, 0);
+        Assert.False(scene.player.GetComponent<Animator>().GetBool("jump"));
+    }
 }
