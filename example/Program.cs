@@ -16,6 +16,7 @@ public class Scene
     public GameObject player;
     public Camera mainCamera;
     public MonoBehaviour mover;
+    public Animator animator;
     int frame;
 
     // args: MOVER (walk or walk2), joystick for joystick mode, and field=value for the mover's public fields.
@@ -27,7 +28,7 @@ public class Scene
         new GameObject { tag = "NoDestroyScena" }.AddComponent<preservarObjeto>().Bool_joystick_keyboard = args.Contains("joystick");
         player = new GameObject();
         player.AddComponent<CharacterController>();
-        player.AddComponent<Animator>();
+        animator = player.AddComponent<Animator>();
         mover = args[0] == "walk" ? player.AddComponent<walk>() : player.AddComponent<walk2>();
         Set("mainCamera", mainCamera);
         foreach (string[] pair in args.Where(a => a.Contains('=')).Select(a => a.Split('=')))
@@ -68,7 +69,6 @@ public class Scene
         player.SendMessage("Update");
         player.SendMessage("LateUpdate");
         Vector3 p = player.transform.position;
-        Animator anim = player.GetComponent<Animator>();
-        return FormattableString.Invariant($"{++frame} {p.x:0.###} {p.y:0.###} {p.z:0.###} {player.transform.eulerAngles.y:0.###} walk={anim.GetBool("walk")} jump={anim.GetBool("jump")}");
+        return FormattableString.Invariant($"{++frame} {p.x:0.###} {p.y:0.###} {p.z:0.###} {player.transform.eulerAngles.y:0.###} walk={animator.GetBool("walk")} jump={animator.GetBool("jump")}");
     }
 }

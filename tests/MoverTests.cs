@@ -29,7 +29,7 @@ public class MoverTests
         scene.Frame("Horizontal=1 Vertical=-1 axis_L_X=1 camera=90");
         Assert.Equal(225, scene.player.transform.eulerAngles.y, 3);
         AssertAt(scene, -0.1f / System.MathF.Sqrt(2), 0, -0.1f / System.MathF.Sqrt(2));
-        Assert.True(scene.player.GetComponent<Animator>().GetBool("walk"));
+        Assert.True(scene.animator.GetBool("walk"));
     }
 
     [Fact]
@@ -57,7 +57,7 @@ public class MoverTests
         scene.Frame("Horizontal=0");
         AssertAt(scene, 0.1f, 0, 0);
         Assert.Equal(90, scene.player.transform.eulerAngles.y);
-        Assert.False(scene.player.GetComponent<Animator>().GetBool("walk"));
+        Assert.False(scene.animator.GetBool("walk"));
     }
 
     [Fact]
@@ -73,9 +73,9 @@ public class MoverTests
     public void Walk2LateUpdateClearsGolpe()
     {
         Scene scene = new Scene("walk2");
-        scene.player.GetComponent<Animator>().SetBool("golpe", true);
+        scene.animator.SetBool("golpe", true);
         scene.Frame("");
-        Assert.False(scene.player.GetComponent<Animator>().GetBool("golpe"));
+        Assert.False(scene.animator.GetBool("golpe"));
     }
 
     [Fact]
@@ -91,12 +91,12 @@ public class MoverTests
             top = System.Math.Max(top, scene.player.transform.position.y);
         }
         Assert.InRange(top, 1.4f, 1.7f);
-        Assert.True(scene.player.GetComponent<Animator>().GetBool("jump"));
+        Assert.True(scene.animator.GetBool("jump"));
         for (int i = 0; i < 40; i++)
         {
             scene.Frame("");
         }
         AssertAt(scene, 0, 0, 0);
-        Assert.False(scene.player.GetComponent<Animator>().GetBool("jump"));
+        Assert.False(scene.animator.GetBool("jump"));
     }
 }
